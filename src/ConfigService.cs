@@ -35,7 +35,7 @@ namespace MovieMaker.Config
         private string GetFilePath(string fileName)
         {
             // Example: "AppConfig" becomes "<base>\Configs\AppConfig.xml".
-            return _configFolder + "\\" + fileName + ".xml";
+            return Path.Combine(_configFolder, fileName + ".xml");
         }
     }
 

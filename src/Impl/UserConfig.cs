@@ -1,5 +1,6 @@
 using MovieMaker.Config.ITF;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -82,6 +83,7 @@ namespace MovieMaker.Config.Impl
             {
                 try
                 {
+                    Directory.CreateDirectory(CachePath);
                     File.WriteAllText(userConfigPath, JsonConvert.SerializeObject(m_dicConfig), encoding: Encoding.UTF8);
                 }
                 catch
@@ -99,6 +101,20 @@ namespace MovieMaker.Config.Impl
             m_dicConfig[key] = value;
             Store();
         }
+
+        /// <summary>
+        /// Values loaded from the file are Json.NET objects, so they are converted to T, not cast.
+        /// </summary>
+        public T Get<T>(string key)
+        {
+            if (!m_dicConfig.TryGetValue(key, out var value) || value == null)
+            {
+                return default(T);
+            }
+            return value is T t ? t : JToken.FromObject(value).ToObject<T>();
+        }
+
+        public T Get<T>() => Get<T>(typeof(T).FullName);
 
         public void Set<T>(T value)
         {
