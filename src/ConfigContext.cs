@@ -19,8 +19,8 @@ namespace MovieMaker.Config
         private T GetConfigFile<T>() where T : ConfigFileBase, new()
         {
             // The file name is the type's simple name, e.g. AppConfig reads Configs\AppConfig.xml.
-            string configFilePath = GetConfigFileName<T>();
-            string configStr = ConfigService.GetConfig(configFilePath);
+            string configFileName = GetConfigFileName<T>();
+            string configStr = ConfigService.GetConfig(configFileName);
             if (string.IsNullOrEmpty(configStr))
             {
                 return new T();
