@@ -27,7 +27,7 @@ namespace MovieMaker.Config
             }
             try
             {
-                return configStr.ToObjectFromXml<T>(); ;
+                return configStr.ToObjectFromXml<T>();
             }
             catch (Exception)
             {
