@@ -17,8 +17,7 @@ namespace MovieMaker.Config.Extensions
             using (MemoryStream ms = new MemoryStream(Encoding.UTF8.GetBytes(str)))
             {
                 XmlSerializer serializer = new XmlSerializer(typeof(TObject));
-                var obj = serializer.Deserialize(ms) as TObject;
-                return obj;
+                return serializer.Deserialize(ms) as TObject;
             }
         }
 
@@ -32,8 +31,7 @@ namespace MovieMaker.Config.Extensions
                 ns.Add("", "");
                 XmlSerializer serializer = new XmlSerializer(typeof(TObject));
                 serializer.Serialize(ms, obj, ns);
-                var xml = Encoding.UTF8.GetString(ms.ToArray());
-                return xml;
+                return Encoding.UTF8.GetString(ms.ToArray());
             }
         }
     }
